@@ -174,7 +174,7 @@ namespace FareBuilder
             this.flightDgv.Size = new System.Drawing.Size(776, 157);
             this.flightDgv.TabIndex = 0;
             this.flightDgv.TabStop = false;
-            this.flightDgv.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.flightDgv_CellClick);
+            this.flightDgv.MouseClick += new System.Windows.Forms.MouseEventHandler(this.flightDgv_MouseClick);
             this.flightDgv.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.flightDgv_CellEnter);
             this.flightDgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.flightDgv_CellValueChanged);
             this.flightDgv.CurrentCellDirtyStateChanged += new System.EventHandler(this.flightDgv_CurrentCellDirtyStateChanged);
@@ -365,7 +365,7 @@ namespace FareBuilder
             this.taxDgv.Size = new System.Drawing.Size(165, 275);
             this.taxDgv.TabIndex = 0;
             this.taxDgv.TabStop = false;
-            this.taxDgv.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.taxDgv_CellClick);
+            this.taxDgv.MouseClick += new System.Windows.Forms.MouseEventHandler(this.taxDgv_MouseClick);
             this.taxDgv.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.taxDgv_CellEndEdit);
             this.taxDgv.CurrentCellDirtyStateChanged += new System.EventHandler(this.taxDgv_CurrentCellDirtyStateChanged);
             this.taxDgv.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.taxDgv_EditingControlShowing);

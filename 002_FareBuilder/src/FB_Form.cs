@@ -780,7 +780,7 @@ namespace FareBuilder
                     // skip the row.
                     DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
                     cell.Value = string.Empty;
-                    row.Cells["paxSelect"] = cell;
+                    replaceCell(row, "paxSelect", cell);
                     row.DefaultCellStyle.ForeColor = System.Drawing.Color.DimGray;
                     row.ReadOnly = true;
                 }
@@ -1193,7 +1193,7 @@ namespace FareBuilder
                 {
                     DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
                     cell.Value = string.Empty;
-                    row.Cells["paxSelect"] = cell;
+                    replaceCell(row, "paxSelect", cell);
                     row.DefaultCellStyle.ForeColor = System.Drawing.Color.DimGray;
                     row.ReadOnly = true;
                 }
@@ -1216,6 +1216,21 @@ namespace FareBuilder
         }
 
         /// <summary>
+        /// Puts cell in place of the row's cell in the named column. Mono's cell collection inserts
+        /// on assignment instead of replacing, so the displaced cell is then removed.
+        /// </summary>
+        private static void replaceCell(DataGridViewRow row, string column, DataGridViewCell cell)
+        {
+            int index = row.DataGridView.Columns[column].Index;
+            row.Cells[index] = cell;
+
+            if (row.Cells.Count > row.DataGridView.ColumnCount)
+            {
+                row.Cells.RemoveAt(index + 1);
+            }
+        }
+
+        /// <summary>
         /// Replaces each type drop-down with a text cell so the types cannot change after the first
         /// group is confirmed.
         /// </summary>
@@ -1225,7 +1240,7 @@ namespace FareBuilder
             {
                 DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
                 cell.Value = row.Cells["paxType"].Value;
-                row.Cells["paxType"] = cell;
+                replaceCell(row, "paxType", cell);
             }
 
             paxDgv.Columns["paxType"].ReadOnly = true;
@@ -1587,7 +1602,11 @@ namespace FareBuilder
         {
             foreach (PaxData pax in paxList)
             {
-                paxDgv.Rows.Add(new object[] { pax.Selected, pax.Index.ToString(), pax.Type, pax.Name });
+                // The cells are filled before the row is added, so that CellValueChanged never
+                // sees a half-filled row (Mono's Rows.Add(values) adds the row first).
+                DataGridViewRow row = (DataGridViewRow)paxDgv.RowTemplate.Clone();
+                row.CreateCells(paxDgv, pax.Selected, pax.Index.ToString(), pax.Type, pax.Name);
+                paxDgv.Rows.Add(row);
             }
 
             checkPaxCounts();
@@ -2506,7 +2525,7 @@ namespace FareBuilder
             string equFare = new Regex(@"[\d.]+").Match(fareLine).Value;
             string tourCode = new Regex(@"(?<=\d.FT )\w+(?=\s)").Match(source).Value;
             string platingCarrier = new Regex(@"(?<=\d.FV )\w{2}(?=\s)").Match(source).Value;
-            List<FlightDetails> flightPrintDetails = new List<FlightDetails>();
+            List<FlightData> flightPrintDetails = new List<FlightData>();
 
             foreach (string flightLine in flightlines)
             {
@@ -2514,7 +2533,7 @@ namespace FareBuilder
 
                 if (match.Success)
                 {
-                    flightPrintDetails.Add(new FlightDetails()
+                    flightPrintDetails.Add(new FlightData()
                     {
                         stopover = match.Groups["Stopover"].Value,
                         fareBasis = match.Groups["FareBasis"].Value.Replace(" ", ""),
@@ -2715,6 +2734,21 @@ namespace FareBuilder
             }
         }
 
+        private void flightDgv_MouseClick(object sender, MouseEventArgs e)
+        {
+            flightDgv_CellClick(sender, hitCell(sender, e));
+        }
+
+        /// <summary>
+        /// Header clicks reach the grids' CellClick handlers through MouseClick, because Mono's
+        /// grid raises no cell event for a header.
+        /// </summary>
+        private static DataGridViewCellEventArgs hitCell(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = ((DataGridView)sender).HitTest(e.X, e.Y);
+            return new DataGridViewCellEventArgs(hit.ColumnIndex, hit.RowIndex);
+        }
+
         private void flightDgv_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex == -1) { return; }      // Header
@@ -2836,6 +2870,11 @@ namespace FareBuilder
                 position.X = position.X + 70;
                 taxCms.Show(position);
             }
+        }
+
+        private void taxDgv_MouseClick(object sender, MouseEventArgs e)
+        {
+            taxDgv_CellClick(sender, hitCell(sender, e));
         }
 
         private void taxCms_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

@@ -25,7 +25,7 @@ namespace FareBuilder
             if (teUnavailable) { return false; }
             if (te != null) { return true; }
             // A failed creation leaves te null, so the next call tries again.
-            try { te = (TerminalEmulation)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("A8A5AA2B-8D90-42DA-A2AE-26B0965AE3B2"))); return true; }
+            try { te = new TerminalEmulation(); return true; }
             catch { return false; }
         }
         /// <summary>
