@@ -24,7 +24,7 @@ namespace FareBuilder
         {
             try
             {
-                string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["LogFolder"] ?? "logs");
+                string folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), ConfigurationManager.AppSettings["LogFolder"] ?? "logs");
                 Directory.CreateDirectory(folder);
                 logFile = Path.Combine(folder, "FareBuilder-" + Environment.UserName + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".json");
                 Log.Logger = new LoggerConfiguration()

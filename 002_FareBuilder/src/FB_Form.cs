@@ -417,6 +417,10 @@ namespace FareBuilder
                 taxDgv.Rows[i].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 taxDgv.Rows[i].HeaderCell.ToolTipText = "Click on Row Header to delete or insert TAX";
             }
+
+            // No cell is current until the agent picks one, as in the flights grid: an editor
+            // opened now would keep its empty text over the taxes filled in later (Mono).
+            taxDgv.CurrentCell = null;
         }
 
 
@@ -517,11 +521,12 @@ namespace FareBuilder
         {
             this.Controls.Clear();
             InitializeComponent();
+            // A new record before formInit, so that the rebuilt boxes are bound to it.
+            fareData = new FareData();
             formInit();
             FitToCurrentScreenIfNeeded();
             commsWindow.Clear();
             paxDgv.DataSource = null;
-            fareData = new FareData();
             airportList.Clear();
             startWaiting();
             
@@ -1861,7 +1866,7 @@ namespace FareBuilder
 
             foreach (DataGridViewRow row in taxDgv.Rows)
             {
-                if (row.Cells["value"].Value != null && row.Cells["code"].Value != null)
+                if (!string.IsNullOrEmpty(row.Cells["value"].Value?.ToString()) && !string.IsNullOrEmpty(row.Cells["code"].Value?.ToString()))
                 {
                     TaxData tax = new TaxData();
 
@@ -1908,7 +1913,7 @@ namespace FareBuilder
             {
                 // Cells already marked invalid are left out of the total, so a bad entry cannot
                 // throw here.
-                if (row.Cells["value"].Value != null && row.Cells["value"].Style.BackColor != errorBack)
+                if (!string.IsNullOrEmpty(row.Cells["value"].Value?.ToString()) && row.Cells["value"].Style.BackColor != errorBack)
                 {
                     totalTax = totalTax + decimal.Parse(row.Cells["value"].Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture);
                 }
@@ -2404,8 +2409,8 @@ namespace FareBuilder
 
             foreach (DataGridViewRow row in flightDgv.Rows)
             {
-                // Column 12 is not filled on the last row.
-                if (column != 12 || row.Index != (flightDgv.Rows.Count - 1))
+                // The stopover column is not filled on the last row.
+                if (column != flightDgv.Columns["stopover"].Index || row.Index != (flightDgv.Rows.Count - 1))
                 {
                     string cellValue = Convert.ToString(row.Cells[column].Value);
 
@@ -2882,6 +2887,9 @@ namespace FareBuilder
             // The row comes from the cell selected by taxDgv_CellClick just before the menu
             // opened.
             int row = taxDgv.SelectedCells[0].OwningRow.Index;
+            // The open editor is closed first, so that its text is not written back over the
+            // shifted rows.
+            taxDgv.EndEdit();
 
             if (e.ClickedItem.ToString().ToLower().Contains("ins"))
             {
