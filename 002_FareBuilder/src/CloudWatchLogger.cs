@@ -34,7 +34,7 @@ namespace FareBuilder
                     .Enrich.WithProperty("Version", Assembly.GetExecutingAssembly().GetName().Version.ToString())
                     .WriteTo.File(new JsonFormatter(renderMessage: true), logFile)
                     .CreateLogger();
-                Log.Information("{Action}", "Session started");
+                Log.Information("{Action:l}", "Session started");
                 return "Session log started in " + logFile;
             }
             catch (Exception ex)
@@ -52,7 +52,7 @@ namespace FareBuilder
                 logger = logger.ForContext(item.Key, item.Value);
             }
 
-            logger.Write(level, "{Action}", action);
+            logger.Write(level, "{Action:l}", action);
         }
 
         public static void RightsCheck(string pcc, string country, bool authorized)

@@ -80,6 +80,14 @@ namespace FareBuilder.Tests
             return form;
         }
 
+        /// <summary>
+        /// Gives the stand-in other screens from the next entry on.
+        /// </summary>
+        public static void Screens(string screensText)
+        {
+            File.WriteAllText(Environment.GetEnvironmentVariable("HOSTACCESS_SCREENS"), screensText);
+        }
+
         public static string[] Journal()
         {
             string journal = Environment.GetEnvironmentVariable("HOSTACCESS_JOURNAL");
