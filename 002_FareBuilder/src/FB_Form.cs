@@ -417,10 +417,6 @@ namespace FareBuilder
                 taxDgv.Rows[i].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 taxDgv.Rows[i].HeaderCell.ToolTipText = "Click on Row Header to delete or insert TAX";
             }
-
-            // No cell is current until the agent picks one, as in the flights grid: an editor
-            // opened now would keep its empty text over the taxes filled in later (Mono).
-            taxDgv.CurrentCell = null;
         }
 
 
@@ -1861,6 +1857,9 @@ namespace FareBuilder
 
         private void readTaxesDgv()
         {
+            // An open editor takes up the values filled in from code; Mono's would keep its old
+            // text and write it back when the agent moves on.
+            taxDgv.RefreshEdit();
             fareData.taxDataList.Clear();
             decimal totalTax = 0;
 

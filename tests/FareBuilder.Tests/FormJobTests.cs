@@ -138,6 +138,10 @@ namespace FareBuilder.Tests
                 flights.Rows[0].Cells["bag"].Value = "20K";
                 flights.Rows[0].Cells["stopover"].Value = "0";
                 Assert.Equal(errorBack, flights.Rows[1].Cells["fareBasis"].Style.BackColor);
+                Rectangle header = flights.GetCellDisplayRectangle(flights.Columns["fareBasis"].Index, -1, false);
+                Ui.Call(form, "flightDgv_MouseClick", flights, new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0));
+                Ui.Get<ContextMenuStrip>(form, "flightCms").Close();
+                Assert.Equal(flights.Columns["fareBasis"].Index, flights.CurrentCell.ColumnIndex);
                 Ui.Call(form, "copyDownwards", flights.Columns["fareBasis"].Index);
                 Ui.Call(form, "copyDownwards", flights.Columns["stopover"].Index);
                 Assert.Equal(new[] { "QLOWCZ", "QLOWCZ", "QLOWCZ" }, Ui.Data(form).flightDataList.Select(f => f.fareBasis));
@@ -146,8 +150,11 @@ namespace FareBuilder.Tests
                 Assert.Equal(errorBack, flights.Rows[1].Cells["bag"].Style.BackColor);
                 Assert.Equal("PRG OK PAR M/IT AF NYC M/IT /- BOS OK PRG M/IT", Ui.Data(form).fareConstruction);
 
+                taxes.CurrentCell = taxes["value", 2];
+                Assert.Equal("CZ", taxes["code", 0].Value);
                 ContextMenuStrip taxMenu = Ui.Get<ContextMenuStrip>(form, "taxCms");
-                Ui.Call(form, "taxDgv_CellClick", taxes, new DataGridViewCellEventArgs(-1, 1));
+                Rectangle row1 = taxes.GetRowDisplayRectangle(1, false);
+                Ui.Call(form, "taxDgv_MouseClick", taxes, new MouseEventArgs(MouseButtons.Left, 1, row1.X + 5, row1.Y + 5, 0));
                 Ui.Call(form, "taxCms_ItemClicked", taxMenu, new ToolStripItemClickedEventArgs(taxMenu.Items[0]));
                 Assert.Equal("CZ FR", taxes["code", 0].Value + " " + taxes["code", 2].Value);
                 Assert.Equal("", $"{taxes["code", 1].Value}");
