@@ -516,6 +516,8 @@ namespace FareBuilder
         private void resetForm()
         {
             this.Controls.Clear();
+            // InitializeComponent hooks the form's closing handler again; once is enough.
+            this.FormClosing -= FB_Form_FormClosing;
             InitializeComponent();
             // A new record before formInit, so that the rebuilt boxes are bound to it.
             fareData = new FareData();

@@ -149,6 +149,12 @@ namespace FareBuilder.Tests
                 Assert.NotEqual(errorBack, flights.Rows[1].Cells["fareBasis"].Style.BackColor);
                 Assert.Equal(errorBack, flights.Rows[1].Cells["bag"].Style.BackColor);
                 Assert.Equal("PRG OK PAR M/IT AF NYC M/IT /- BOS OK PRG M/IT", Ui.Data(form).fareConstruction);
+                Ui.Call(form, "clearFcButton_Click", null, null);
+                Assert.Equal("", Ui.Data(form).fareConstruction);
+                Assert.Equal(errorBack, Ui.Get<TextBox>(form, "fcBox").BackColor);
+                Ui.Get<RadioButton>(form, "btRadioButton").Checked = true;
+                Ui.Call(form, "clearFcButton_Click", null, null);
+                Assert.Equal("PRG OK PAR M/BT AF NYC M/BT /- BOS OK PRG M/BT", Ui.Data(form).fareConstruction);
 
                 taxes.CurrentCell = taxes["value", 2];
                 Assert.Equal("CZ", taxes["code", 0].Value);
