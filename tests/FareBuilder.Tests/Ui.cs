@@ -14,7 +14,7 @@ namespace FareBuilder.Tests
     /// </summary>
     static class Ui
     {
-        public static readonly string ShippedScreens = Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "host-screens.txt");
+        private static readonly string shippedScreens = Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "host-screens.txt");
         private const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         private static readonly BlockingCollection<Action> work = startThread();
@@ -71,7 +71,7 @@ namespace FareBuilder.Tests
             string folder = Path.Combine(Path.GetTempPath(), "fb-tests-" + Guid.NewGuid().ToString("N"));
             string screens = Path.Combine(folder, "host-screens.txt");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(screens, screensText ?? File.ReadAllText(ShippedScreens));
+            File.WriteAllText(screens, screensText ?? File.ReadAllText(shippedScreens));
             Environment.SetEnvironmentVariable("HOSTACCESS_SCREENS", screens);
             Environment.SetEnvironmentVariable("HOSTACCESS_JOURNAL", Path.Combine(folder, "journal.txt"));
             FB_Form form = new FB_Form();
