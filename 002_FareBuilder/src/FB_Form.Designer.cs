@@ -1032,6 +1032,7 @@ namespace FareBuilder
             this.paxDgv.Size = new System.Drawing.Size(312, 535);
             this.paxDgv.TabIndex = 0;
             this.paxDgv.TabStop = false;
+            this.paxDgv.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.paxDgv_CurrentCellDirtyStateChanged);
             this.paxDgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.paxDgv_CellValueChanged);
             this.paxDgv.CurrentCellDirtyStateChanged += new System.EventHandler(this.paxDgv_CurrentCellDirtyStateChanged);
             this.paxDgv.SelectionChanged += new System.EventHandler(this.paxDgv_SelectionChanged);

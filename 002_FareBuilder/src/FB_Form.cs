@@ -247,6 +247,13 @@ namespace FareBuilder
             roeLabel.ForeColor = SystemColors.ControlText;
             commissionType.Text = "Z";
             Program.GUI = this;
+
+            // Mono's DateTimePicker never raises CloseUp; a date picked from its calendar comes as
+            // ValueChanged only.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                conversionDatePicker.ValueChanged += conversionDatePicker_CloseUp;
+            }
             enableFareEditing(true);
             
             if (showCompleteForm)
@@ -1288,6 +1295,10 @@ namespace FareBuilder
         /// </summary>
         private void setSelection(string type)
         {
+            // The open check box edit is dropped first; Mono keeps its old state and commits it at
+            // the next click in the grid.
+            paxDgv.CancelEdit();
+
             foreach (DataGridViewRow row in paxDgv.Rows)
             {
                 if (!row.ReadOnly)
@@ -1859,9 +1870,11 @@ namespace FareBuilder
 
         private void readTaxesDgv()
         {
-            // An open editor takes up the values filled in from code; Mono's would keep its old
-            // text and write it back when the agent moves on.
-            taxDgv.RefreshEdit();
+            // An open editor drops its old text, which Mono's would write back over the values
+            // filled in from code when the agent moves on. Mono's RefreshEdit would focus the
+            // editor instead, and the focus change of the next comment would run this method
+            // again (taxDgv_Leave) inside the loop below.
+            taxDgv.CancelEdit();
             fareData.taxDataList.Clear();
             decimal totalTax = 0;
 
@@ -2905,6 +2918,10 @@ namespace FareBuilder
             calculateTotalFare();
         }
 
+        /// <summary>
+        /// Also joined to CellContentClick: Mono's check box cell toggles there without raising
+        /// CurrentCellDirtyStateChanged, and would commit the tick only at the next click.
+        /// </summary>
         private void paxDgv_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             paxDgv.CommitEdit(DataGridViewDataErrorContexts.Commit);

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -31,6 +33,26 @@ namespace FareBuilder.Tests
                 Assert.True(pax.Rows[1].ReadOnly);
                 Assert.False(pax.Rows[1].Cells["paxSelect"].Value is bool);
                 Assert.Equal(new[] { "1", "1", "2" }, new[] { form.countInfLabel.Text, form.countChdLabel.Text, form.countAdtLabel.Text });
+                Ui.Close(form);
+            });
+        }
+
+        [Fact]
+        public void ClickingASelBoxTicksThatPassengerOnly()
+        {
+            Ui.Run(() =>
+            {
+                FB_Form form = Ui.Open();
+                Ui.Retrieve(form);
+                Ui.Call(form, "deselectAllButton_Click", null, null);
+
+                Ui.Click(form.paxDgv, 0, 2);
+                Assert.Equal("3", Ui.Data(form).fbcList);
+                Assert.Equal(new object[] { false, "", true, false }, form.paxDgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["paxSelect"].Value));
+                Ui.Click(form.paxDgv, 0, 2);
+                Ui.Click(form.paxDgv, 2, 0);
+                Assert.Equal("", Ui.Data(form).fbcList);
+                Assert.Equal(new object[] { false, "", false, false }, form.paxDgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["paxSelect"].Value));
                 Ui.Close(form);
             });
         }
@@ -81,6 +103,44 @@ namespace FareBuilder.Tests
                 Assert.Equal("BOS24.80", data.tb1Tax);
                 Assert.Equal("PRG OK PAR AF NYC /- BOS OK PRG M/IT", data.fareConstruction);
                 Assert.True(Ui.Get<DataGridView>(form, "paxDgv").Columns["paxType"].ReadOnly);
+                Ui.Close(form);
+            });
+        }
+
+        [Fact]
+        public void TypingAnotherPaymentCurrencyRepricesTheTaxes()
+        {
+            Ui.Run(() =>
+            {
+                FB_Form form = Ui.Open();
+                confirm(form, "INF");
+                TextBox currency = Ui.Get<TextBox>(form, "taxCurrencyBox");
+                currency.Focus();
+                currency.Text = "EUR";
+                FareData data = Ui.Data(form);
+
+                Assert.Contains("FQTE-00/P4:EUR.T", Ui.Journal().Last(e => e.StartsWith("FQTE")));
+                Assert.Equal("CZ48.88 FR24.44 US20.10 XA4.73 XY6.31 YC5.52 XF4.41 ZP22.78", string.Join(" ", data.taxDataList.Select(t => t.code + t.value)));
+                Assert.Equal(137.17m, data.totalTax);
+                Assert.Equal("CZ", Ui.Get<DataGridView>(form, "taxDgv")["code", 0].Value);
+                Ui.Close(form);
+            });
+        }
+
+        [Fact]
+        public void PickingAnEarlierCalculationDateRefreshesRoeAndTaxes()
+        {
+            Ui.Run(() =>
+            {
+                FB_Form form = Ui.Open();
+                confirm(form, "CHD");
+                Ui.ClearJournal();
+                string date = DateTime.Today.AddMonths(-1).ToString("ddMMMyy", CultureInfo.InvariantCulture).ToUpper();
+                Ui.Get<DateTimePicker>(form, "conversionDatePicker").Value = DateTime.Today.AddMonths(-1);
+
+                Assert.Equal(new[] { "FZICZK." + date, "FQTE-00/P3:CZK.T" + date, "FTAX*PFC-BOS" }, Ui.Journal());
+                Assert.Equal("23.340062", Ui.Data(form).roe);
+                Assert.Equal(3480m, Ui.Data(form).totalTax);
                 Ui.Close(form);
             });
         }

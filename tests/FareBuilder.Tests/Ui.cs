@@ -125,6 +125,21 @@ namespace FareBuilder.Tests
             }
         }
 
+        /// <summary>
+        /// A left click in the middle of a grid cell, through the grid's own mouse handlers in the
+        /// order the window system raises them.
+        /// </summary>
+        public static void Click(DataGridView grid, int column, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnClick", "OnMouseClick" })
+            {
+                Call(grid, handler, e);
+            }
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             Type type = target as Type ?? target.GetType();
