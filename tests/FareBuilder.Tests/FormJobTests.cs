@@ -135,8 +135,9 @@ namespace FareBuilder.Tests
                 FB_Form form = Ui.Open();
                 confirm(form, "CHD");
                 Ui.ClearJournal();
-                string date = DateTime.Today.AddMonths(-1).ToString("ddMMMyy", CultureInfo.InvariantCulture).ToUpper();
-                Ui.Get<DateTimePicker>(form, "conversionDatePicker").Value = DateTime.Today.AddMonths(-1);
+                DateTime earlier = DateTime.Today.AddMonths(-1);
+                string date = earlier.ToString("ddMMMyy", CultureInfo.InvariantCulture).ToUpper();
+                Ui.Get<DateTimePicker>(form, "conversionDatePicker").Value = earlier;
 
                 Assert.Equal(new[] { "FZICZK." + date, "FQTE-00/P3:CZK.T" + date, "FTAX*PFC-BOS" }, Ui.Journal());
                 Assert.Equal("23.340062", Ui.Data(form).roe);
