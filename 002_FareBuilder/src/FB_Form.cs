@@ -522,6 +522,15 @@ namespace FareBuilder
         /// </summary>
         private void resetForm()
         {
+            // The transcript of the session that ends here, taken before the window is rebuilt.
+            string sessionText = commsWindow.Text;
+
+            // Clear alone would keep the old controls and their window handles alive.
+            foreach (Control control in this.Controls.Cast<Control>().ToArray())
+            {
+                control.Dispose();
+            }
+
             this.Controls.Clear();
             // InitializeComponent hooks the form's closing handler again; once is enough.
             this.FormClosing -= FB_Form_FormClosing;
@@ -537,7 +546,7 @@ namespace FareBuilder
             
             if (Status.LoggingEnabled && Status.LoggingStarted)
             {
-                string message = CloudWatchLogger.FlushLog(commsWindow.Text);
+                string message = CloudWatchLogger.FlushLog(sessionText);
                 
                 if (message.Contains("failed"))
                 {
@@ -1856,6 +1865,13 @@ namespace FareBuilder
                 i++;
             }
 
+            // Rows left from a longer earlier reply are emptied.
+            for (; i < maxTaxes; i++)
+            {
+                taxDgv["code", i].Value = "";
+                taxDgv["value", i].Value = "";
+            }
+
             if (!string.IsNullOrEmpty(currency))
             {
                 taxDgv.Columns["value"].HeaderText = currency;
@@ -2503,18 +2519,33 @@ namespace FareBuilder
         /// </summary>
         private async Task waitConfirmSelectionButtonPressed()
         {
+            FareData session = fareData;
+
             while (!confirmSelectionButtonPressed)
             {
                 await Task.Delay(100);
+                await endIfRestarted(session);
             }
         }
 
         private async Task waitCreateButtonPressed()
         {
+            FareData session = fareData;
+
             while (!createButtonPressed)
             {
                 await Task.Delay(100);
+                await endIfRestarted(session);
             }
+        }
+
+        /// <summary>
+        /// A Restart gives the form a new record. A wait begun for the old one then never ends, so
+        /// its group loop stops polling and takes no click meant for the new PNR.
+        /// </summary>
+        private Task endIfRestarted(FareData session)
+        {
+            return session == fareData ? Task.CompletedTask : new TaskCompletionSource<bool>().Task;
         }
 
         private async Task process1aFarePrintout(string source)
@@ -2606,7 +2637,7 @@ namespace FareBuilder
                 {
                     string[] val = tax.Split('-');
                     string code = val[1].Left(2);
-                    decimal value = Convert.ToDecimal(val[0]);
+                    decimal value = Convert.ToDecimal(val[0], CultureInfo.InvariantCulture);
 
                     if (taxList.Keys.Contains(code))
                     {
@@ -3027,6 +3058,10 @@ namespace FareBuilder
                 showEqu(fareData.currencyOfPayment != fareData.equCurrency);
             }
 
+            // Filled from code, the taxes are already in the grid and only their total takes the
+            // currency; the agent's entry fetches them again and moves on.
+            if (!manualTaxCurrencyBoxUpdate) { sumTaxValues(); return; }
+
             getTaxes(fareData.taxPaxIndex, taxCurrencyBox.Text, true);
             checkFare();
             SendKeys.Send("{TAB}");
@@ -3220,7 +3255,7 @@ namespace FareBuilder
         /// Reads the printout from the clipboard. It is ignored when it has no tax block or no
         /// passenger is selected.
         /// </summary>
-        private void getFarePrintButton_Click(object sender, EventArgs e)
+        private async void getFarePrintButton_Click(object sender, EventArgs e)
         {            
             this.Visible = true;
             string source = Clipboard.GetText(TextDataFormat.Text);
@@ -3240,7 +3275,15 @@ namespace FareBuilder
             }
 
             
-            process1aFarePrintout(source);
+            try
+            {
+                await process1aFarePrintout(source);
+            }
+            catch (Exception ex)
+            {
+                Display.Alert("\n1A Fare Printout processing failed:\n" + ex.Message);
+                Display.Advisory("\n\nFind the right Fare Printout or continue manually\n");
+            }
         }
 
         private void resetButton_Click(object sender, EventArgs e)

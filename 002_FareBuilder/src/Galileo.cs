@@ -139,7 +139,7 @@ namespace FareBuilder
                             .Replace("<EOM/>", "")
                             .Replace("<PILLOW/>", "@")
                             .Replace("<TABSTOP/>", " ")
-                            .Replace("NEWLINE", Environment.NewLine);
+                            .Replace("<NEWLINE/>", Environment.NewLine);
                         response.Append(responseLine);
                     }
                 }

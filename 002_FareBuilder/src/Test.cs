@@ -30,7 +30,7 @@ namespace FareBuilder
             // label.
             message += "\nPlating carrier: " + fareData.platingCarrier;
             message += "\nNo of flights: " + fareData.flightDataList.Count;
-            if (fareData.flightDataList.Count > 1) { message += "\n1st flight: " + fareData.flightDataList[0].flightNumber; }
+            if (fareData.flightDataList.Count > 0) { message += "\n1st flight: " + fareData.flightDataList[0].flightNumber; }
             message += "\nNo of taxes: " + fareData.taxDataList.Count;
             // One line per tax, indexed from 0, so the first tax appears as TAX0.
             message += taxes(fareData);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -142,6 +143,21 @@ namespace FareBuilder.Tests
                 Assert.Equal(new[] { "FZICZK." + date, "FQTE-00/P3:CZK.T" + date, "FTAX*PFC-BOS" }, Ui.Journal());
                 Assert.Equal("23.340062", Ui.Data(form).roe);
                 Assert.Equal(3480m, Ui.Data(form).totalTax);
+
+                // A date whose reply has fewer taxes leaves none of the earlier ones in the grid.
+                date = earlier.AddDays(-1).ToString("ddMMMyy", CultureInfo.InvariantCulture).ToUpper();
+                Ui.Screens(File.ReadAllText(Environment.GetEnvironmentVariable("HOSTACCESS_SCREENS")) + ">>> FQTE-00/P3:CZK.T" + date + "\n*TAXES ONLY*\nCZK1860 \n1240CZ 620FR \n");
+                Ui.Get<DateTimePicker>(form, "conversionDatePicker").Value = earlier.AddDays(-1);
+                Assert.Equal("CZ1240 FR620", string.Join(" ", Ui.Data(form).taxDataList.Select(t => t.code + t.value)));
+                Assert.Equal(1860m, Ui.Data(form).totalTax);
+
+                // An edited tax is added up past the emptied rows.
+                DataGridView taxes = Ui.Get<DataGridView>(form, "taxDgv");
+                taxes.CurrentCell = taxes["value", 0];
+                taxes.BeginEdit(true);
+                taxes.EditingControl.Text = "1300";
+                taxes.EndEdit();
+                Assert.Equal("CZK 1920", Ui.Get<Label>(form, "totalTaxesLabel").Text);
                 Ui.Close(form);
             });
         }
@@ -255,9 +271,9 @@ namespace FareBuilder.Tests
   3 O BOS OK    51 Q 02FEB 1850  OK QLOWCZ        02FEB02FEB 2PC
       PRG
 FARE  I CZK      11400
-TX001 X CZK      1240-CZ AIRPORT
+TX001 X CZK      1240.50-CZ AIRPORT
 TX002 X CZK       620-FR PASSENGER
-TX003 X CZK       300-CZ SECURITY
+TX003 X CZK       299.50-CZ SECURITY
 TOTAL    CZK     13560
 PRG OK X/PAR AF NYC M/BT /- BOS OK PRG M/BT END ROE23.340062
   5.FE *M** NONREF NO CHANGES
@@ -274,7 +290,11 @@ PRG OK X/PAR AF NYC M/BT /- BOS OK PRG M/BT END ROE23.340062
                 Assert.Equal("", Ui.Data(form).equFare);
 
                 Clipboard.SetText(printout);
-                Ui.Call(form, "getFarePrintButton_Click", null, null);
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                // Read on a system whose culture writes a decimal comma.
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try { Ui.Call(form, "getFarePrintButton_Click", null, null); }
+                finally { CultureInfo.CurrentCulture = culture; }
                 Ui.Pump(() => Ui.Get<GroupBox>(form, "fareGroupBox").Enabled && !Ui.Get<bool>(form, "confirmSelectionButtonPressed"));
                 FareData data = Ui.Data(form);
 
@@ -299,7 +319,7 @@ PRG OK X/PAR AF NYC M/BT /- BOS OK PRG M/BT END ROE23.340062
             Ui.Run(() =>
             {
                 FB_Form form = Ui.Open();
-                Ui.Retrieve(form);
+                select(form, "CHD");
                 CloudWatchLogger.EstablishLogger();
                 Status.LoggingStarted = true;
 
@@ -312,6 +332,14 @@ PRG OK X/PAR AF NYC M/BT /- BOS OK PRG M/BT END ROE23.340062
                 Assert.Equal(0, form.paxDgv.RowCount);
                 Assert.Empty(Ui.Data(form).flightDataList);
                 Assert.Equal("LH", Ui.Data(form).platingCarrier);
+
+                // The loop of the PNR before the Restart takes no Confirm Selection of the next one.
+                Ui.Retrieve(form);
+                Ui.ClearJournal();
+                Ui.Call(form, "confirmSelectionButton_Click", null, null);
+                DateTime end = DateTime.Now.AddMilliseconds(500);
+                Ui.Pump(() => DateTime.Now > end);
+                Assert.DoesNotContain(Ui.Journal(), e => e.StartsWith("FQTE"));
                 Ui.Close(form);
             });
         }

@@ -110,6 +110,18 @@ END
         }
 
         [Fact]
+        public void HostRepliesLoseTheirMarkupTags()
+        {
+            Ui.Run(() =>
+            {
+                FB_Form form = Ui.Open(">>> *R\n<SOM/>6C9GQK/37<TABSTOP/>BRQNH<NEWLINE/>FONE-PRGT<PILLOW/>NEWLINE<CARRIAGE_RETURN/><EOM/>");
+
+                Assert.Equal("6C9GQK/37 BRQNH" + Environment.NewLine + "FONE-PRGT@NEWLINE", Ui.Call(Ui.Get<object>(form, "galileo"), "get", "*R"));
+                Ui.Close(form);
+            });
+        }
+
+        [Fact]
         public void SeparatorIsTheOneTheKeyboardSends()
         {
             Ui.Run(() =>
