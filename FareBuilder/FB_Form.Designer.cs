@@ -88,7 +88,7 @@ namespace FareBuilder
             this.btRadioButton = new System.Windows.Forms.RadioButton();
             this.itRadioButton = new System.Windows.Forms.RadioButton();
             this.label11 = new System.Windows.Forms.Label();
-            this.ticketDesignatortBox = new System.Windows.Forms.TextBox();
+            this.ticketDesignatorBox = new System.Windows.Forms.TextBox();
             this.tourCodeBox = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
             this.pnrLabel = new System.Windows.Forms.Label();
@@ -550,7 +550,7 @@ namespace FareBuilder
             this.fareGroupBox.Controls.Add(this.btRadioButton);
             this.fareGroupBox.Controls.Add(this.itRadioButton);
             this.fareGroupBox.Controls.Add(this.label11);
-            this.fareGroupBox.Controls.Add(this.ticketDesignatortBox);
+            this.fareGroupBox.Controls.Add(this.ticketDesignatorBox);
             this.fareGroupBox.Controls.Add(this.tourCodeBox);
             this.fareGroupBox.Controls.Add(this.label9);
             this.fareGroupBox.Controls.Add(this.pnrLabel);
@@ -769,7 +769,7 @@ namespace FareBuilder
             this.equCurrencyBox.Size = new System.Drawing.Size(38, 20);
             this.equCurrencyBox.TabIndex = 73;
             this.equCurrencyBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.equCurrencyBox.TextChanged += new System.EventHandler(this.equFareCurrencyBox_TextChanged);
+            this.equCurrencyBox.TextChanged += new System.EventHandler(this.equCurrencyBox_TextChanged);
             // 
             // equLabel
             // 
@@ -849,14 +849,14 @@ namespace FareBuilder
             this.label11.Text = "Ticket Total (TTL):";
             this.label11.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // ticketDesignatortBox
+            // ticketDesignatorBox
             // 
-            this.ticketDesignatortBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.ticketDesignatortBox.Location = new System.Drawing.Point(333, 423);
-            this.ticketDesignatortBox.MaxLength = 13;
-            this.ticketDesignatortBox.Name = "ticketDesignatortBox";
-            this.ticketDesignatortBox.Size = new System.Drawing.Size(212, 20);
-            this.ticketDesignatortBox.TabIndex = 9;
+            this.ticketDesignatorBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.ticketDesignatorBox.Location = new System.Drawing.Point(333, 423);
+            this.ticketDesignatorBox.MaxLength = 13;
+            this.ticketDesignatorBox.Name = "ticketDesignatorBox";
+            this.ticketDesignatorBox.Size = new System.Drawing.Size(212, 20);
+            this.ticketDesignatorBox.TabIndex = 9;
             // 
             // tourCodeBox
             // 
@@ -1389,7 +1389,7 @@ namespace FareBuilder
         public System.Windows.Forms.DataGridView paxDgv;
         private System.Windows.Forms.GroupBox paxSelectionGroupBox;
         private System.Windows.Forms.Button selectChdButton;
-        private System.Windows.Forms.TextBox ticketDesignatortBox;
+        private System.Windows.Forms.TextBox ticketDesignatorBox;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Button selectAdtButton;
         private System.Windows.Forms.Button selectInfButton;

@@ -118,7 +118,7 @@ namespace FareBuilder
 
             flightCms.Items.Add("Copy downwards", Resources.Down);
             flightCms.Items.Add("Clear column", Resources.Delete);
-            flightCms.ItemClicked += flightsCms_ItemClicked;
+            flightCms.ItemClicked += flightCms_ItemClicked;
 
             confirmSelectionButton.FlatStyle = FlatStyle.System;
             getFarePrintButton.FlatStyle = FlatStyle.System;
@@ -513,7 +513,7 @@ namespace FareBuilder
             pfcBox.DataBindings.Add("Text", fareData, "pfcTax", false, DataSourceUpdateMode.OnPropertyChanged);
             tb1Box.DataBindings.Add("Text", fareData, "tb1Tax", false, DataSourceUpdateMode.OnPropertyChanged);
             taxCurrencyBox.DataBindings.Add("Text", fareData, "currencyOfPayment", false, DataSourceUpdateMode.OnPropertyChanged);
-            ticketDesignatortBox.DataBindings.Add("Text", fareData, "ticketDesignator", false, DataSourceUpdateMode.OnPropertyChanged);
+            ticketDesignatorBox.DataBindings.Add("Text", fareData, "ticketDesignator", false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace FareBuilder
         /// authorization, then the PNR, itinerary and passengers, and finally the groups are
         /// processed. Every early return leaves the Retrieve button active for another try.
         /// </summary>
-        private async void retrieveGalieoData()
+        private async void retrieveGalileoData()
         {
             // Get current Galileo session data
             itineraryWarningLabel.Visible = false;
@@ -911,18 +911,18 @@ namespace FareBuilder
                     confirmSelectionButton.BackColor = System.Drawing.SystemColors.Control;
                     paxSelectionGroupBox.Enabled = false;
                     fareData.paxType = checkCurrentType();
-                    ticketDesignatortBox.Text = "";
+                    ticketDesignatorBox.Text = "";
                     
                     if (fareData.paxType == "INF")
                     {
-                        ticketDesignatortBox.Text = "IN";
+                        ticketDesignatorBox.Text = "IN";
                     }
                     else if (fareData.paxType == "CHD")
                     {
-                        ticketDesignatortBox.Text = "CH";
+                        ticketDesignatorBox.Text = "CH";
                     }
 
-                    fareData.ticketDesignator = ticketDesignatortBox.Text;
+                    fareData.ticketDesignator = ticketDesignatorBox.Text;
 
                     if (!paxDgv.Columns["paxType"].ReadOnly)
                     {
@@ -2740,7 +2740,7 @@ namespace FareBuilder
             }
         }
 
-        private void flightsCms_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void flightCms_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             SendKeys.Send("{enter}");
             int column = flightDgv.CurrentCell.ColumnIndex;
@@ -3071,7 +3071,7 @@ namespace FareBuilder
         /// The first length check means the error colour is set only once three letters are
         /// present. A shorter entry leaves the previous colour.
         /// </summary>
-        private void equFareCurrencyBox_TextChanged(object sender, EventArgs e)
+        private void equCurrencyBox_TextChanged(object sender, EventArgs e)
         {
             if (equCurrencyBox.Text.Length < 3) { return; }
 
@@ -3243,7 +3243,7 @@ namespace FareBuilder
         private void getPnrButton_Click(object sender, EventArgs e)
         {
             banner.Visible = false;
-            retrieveGalieoData();
+            retrieveGalileoData();
         }
 
         private void createButton_Click(object sender, EventArgs e)

@@ -164,7 +164,7 @@ namespace FareBuilder.Tests
         }
 
         /// <summary>
-        /// The Retrieve PNR steps of FB_Form.retrieveGalieoData in its order, without the PCC
+        /// The Retrieve PNR steps of FB_Form.retrieveGalileoData in its order, without the PCC
         /// rights check, whose refusal (the stand-in always refuses) opens a modal box.
         /// </summary>
         public static string Retrieve(FB_Form form)
