@@ -650,8 +650,8 @@ namespace FareBuilder
             {
                 // Takes only the first digit within the first two characters of the name. "2SMITH"
                 // counts 2. A name without a digit counts 0 because TryParse fails.
-                Int32.TryParse(Regex.Match((paxData.Name).Left(2), @"\d").Value, out int residual);
-                paxCount = paxCount + residual;
+                Int32.TryParse(Regex.Match((paxData.Name).Left(2), @"\d").Value, out int namePaxCount);
+                paxCount = paxCount + namePaxCount;
             }
 
             pnrLabel.Text = "Record Locator " + recloc + ", " + paxCount.ToString() + " PAX";
@@ -1165,8 +1165,8 @@ namespace FareBuilder
                     int paxIndex = int.Parse(row.Cells["paxIndex"].Value.ToString());
                     // The first one or two digits of the name give the passenger count. A name
                     // with no digit makes int.Parse throw here.
-                    int residual = int.Parse(Regex.Match(row.Cells["paxName"].Value.ToString(), @"\d{1,2}").Value);
-                    int maxPaxIndex = paxIndex + residual;
+                    int namePaxCount = int.Parse(Regex.Match(row.Cells["paxName"].Value.ToString(), @"\d{1,2}").Value);
+                    int maxPaxIndex = paxIndex + namePaxCount;
 
                     for (int i = paxIndex; i < maxPaxIndex; i++)
                     {
@@ -1737,16 +1737,16 @@ namespace FareBuilder
             // out of range.
             for (int i = 2; i < fbc.Length; i++)
             {
-                Match stopoverMatch = Regex.Match(fbc[i], @"(?<stopover>[ .OX])\s+(?<departure>[A-Z]{3})\s+(?<flight>\w{2}\s*\d+)\s+(?<rbd>[A-Z])\s+(?<date>\d{2}[A-Z]{3})\s+(?<time>\d{4})\s+[A-Z]{2}\s+[\s\@.]*\s(?<bag>[\w.]{3})\s+(?<index>\d+)");
+                Match segmentMatch = Regex.Match(fbc[i], @"(?<stopover>[ .OX])\s+(?<departure>[A-Z]{3})\s+(?<flight>\w{2}\s*\d+)\s+(?<rbd>[A-Z])\s+(?<date>\d{2}[A-Z]{3})\s+(?<time>\d{4})\s+[A-Z]{2}\s+[\s\@.]*\s(?<bag>[\w.]{3})\s+(?<index>\d+)");
 
-                if (stopoverMatch.Success)
+                if (segmentMatch.Success)
                 {
                     FlightData flightData = new FlightData();
                     flightData.stopover = "";
-                    flightData.departure = stopoverMatch.Groups["departure"].Value;
-                    flightData.flightNumber = stopoverMatch.Groups["flight"].Value;
-                    flightData.rbd = stopoverMatch.Groups["rbd"].Value;
-                    flightData.date = stopoverMatch.Groups["date"].Value.Trim();
+                    flightData.departure = segmentMatch.Groups["departure"].Value;
+                    flightData.flightNumber = segmentMatch.Groups["flight"].Value;
+                    flightData.rbd = segmentMatch.Groups["rbd"].Value;
+                    flightData.date = segmentMatch.Groups["date"].Value.Trim();
                     // NVB and NVA both start as the departure date with a year added.
                     // checkFlightDgv later requires dates in ddMMMyy form that are not in the
                     // past.
@@ -2382,8 +2382,8 @@ namespace FareBuilder
             {
                 // Total = fare + total tax, rounded to the payment currency's decimals. Nothing is
                 // shown while the fare is invalid or no currency is known.
-                decimal FQT = decimal.Parse(fareBox.Text, CultureInfo.InvariantCulture) + fareData.totalTax;
-                totalFareLabel.Text = fareData.currencyOfPayment + " " + Math.Round(FQT, fareData.decimals).ToString("F" + fareData.decimals, CultureInfo.InvariantCulture);
+                decimal totalFare = decimal.Parse(fareBox.Text, CultureInfo.InvariantCulture) + fareData.totalTax;
+                totalFareLabel.Text = fareData.currencyOfPayment + " " + Math.Round(totalFare, fareData.decimals).ToString("F" + fareData.decimals, CultureInfo.InvariantCulture);
             }
             catch
             { }
