@@ -1279,8 +1279,6 @@ namespace FareBuilder
 
                 if (checkboxValue is bool)
                 {
-                    // Try cast to bool
-                    bool isChecked = (bool)checkboxValue;
                     return false;
                 }
                 else if (checkboxValue is CheckState)
@@ -1857,11 +1855,8 @@ namespace FareBuilder
 
             foreach (Match match in matches)
             {
-                TaxData tax = new TaxData();
-                tax.value = match.Groups[1].Value;
-                tax.code = match.Groups[2].Value;
-                taxDgv["code", i].Value = tax.code;
-                taxDgv["value", i].Value = tax.value;
+                taxDgv["code", i].Value = match.Groups[2].Value;
+                taxDgv["value", i].Value = match.Groups[1].Value;
                 i++;
             }
 
@@ -2964,11 +2959,11 @@ namespace FareBuilder
         /// </summary>
         private void paxDgv_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0)  // Check state change
+            if (e.ColumnIndex == paxSelect.Index)  // Check state change
             {
                 paxDgvIndexUpdate();
             }
-            else if (e.ColumnIndex == 2)    // Pax type char change
+            else if (e.ColumnIndex == paxType.Index)    // Pax type char change
             {
                 checkPaxCounts();
             }
